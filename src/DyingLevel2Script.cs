@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class DyingLevel2Script : MonoBehaviour {
+	 public AudioSource sound;
+	 private int score;
+	 private Text scoreText;
+	// Use this for initialization
+	void Start () {
+	 	scoreText = GameObject.Find("ScoreText").GetComponent<Text>();
+	 	score = PlayerPrefs.GetInt ("CounterLevelTwo");
+	 	scoreText.text = score.ToString();
+		Camera.main.aspect = 0.625f;
+	 
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	    if(Input.GetKeyDown(KeyCode.Escape))
+			Application.LoadLevel("MenuScene");
+	}
+	public void Retry(){
+		sound.Play();
+		AudioListener.pause = false;
+		Application.LoadLevel("LevelTwo");
+	}
+}
