@@ -72,9 +72,8 @@ public class CarScript : MonoBehaviour {
 		timerFormatted = string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
 		timerText.text = timerFormatted;
 		int end = (int) endTime;
-		// This stays true on every later frame, so the sound and coroutine restart each frame
-		// until the scene loads.
-		if(end <= 0)
+		// isScoreStop, set here, keeps the level's end from starting again before the scene loads.
+		if(end <= 0 && !isScoreStop)
 		{
 			PlayerPrefs.SetInt ("Level", 1);
 			isScoreStop = true;

@@ -75,9 +75,8 @@ public class PlayerLevelTwo : MonoBehaviour {
 		timerText.text = timerFormatted;
 
 		int test = (int)endTime;
-		// This stays true on every later frame, so a crash sound and a coroutine start again each
-		// frame until the scene loads.
-		if(test <= 0)
+		// isScoreStop, set here, keeps the level's end from starting again before the scene loads.
+		if(test <= 0 && !isScoreStop)
 		{
 			isScoreStop = true;
 			am.carCrashSound.Play();
