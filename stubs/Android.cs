@@ -10,7 +10,7 @@ namespace UnityEngine
 		protected readonly string className;
 		readonly List<string> calls = new List<string>();
 
-		public AndroidJavaObject(string className, params object[] args) => this.className = className;
+		public AndroidJavaObject(string className) => this.className = className;
 
 		public T Call<T>(string methodName, params object[] args)
 		{
