@@ -20,7 +20,7 @@ namespace UnityEngine
 		static HashSet<(GameObject, GameObject)> contacts = new HashSet<(GameObject, GameObject)>();
 		static string next;
 		internal static double time;
-		internal static int frame;
+		static int frame;
 		internal static Vector2? tap;
 		internal static KeyCode? key;
 		static KeyCode? pressed;
