@@ -85,6 +85,7 @@ public static class Scenes
 		Text("TimerText");
 		var bar = Add<BarScripts>("FuelBar");
 		Engine.Set(bar, "content", bar.gameObject.AddComponent<Image>());
+		Engine.Set(bar, "lerpSpeed", 1f);
 		var health = new Stats();
 		Engine.Set(health, "bar", bar);
 		Engine.Set(health, "maxVal", 100f);

@@ -34,9 +34,9 @@ public class BarScripts : MonoBehaviour {
 	
 	private void HandleBar(){
 		if(fillAmount != content.fillAmount){
-			// Eases toward the target by a deltaTime fraction each frame, so the bar animates
-			// rather than jumping.
-			content.fillAmount = Mathf.Lerp(content.fillAmount,fillAmount,Time.deltaTime);
+			// Eases toward the target by a lerpSpeed times deltaTime fraction each frame, so the bar
+			// animates rather than jumping.
+			content.fillAmount = Mathf.Lerp(content.fillAmount,fillAmount,Time.deltaTime * lerpSpeed);
 		}
 	}
 	private float Map(float value,float inMin,float inMax,float outMin,float outMax){

@@ -53,8 +53,9 @@ public class CarScript : MonoBehaviour {
 			PlayerPrefs.SetInt ("CounterLevelOne", counter);
 			showScoreText.text = counter.ToString();
 		}
-		// Drains per frame, not per second, so fuel use depends on frame rate.
-		health.CurrentVal -= 0.05f;
+		// Drains 3 a second of game time, so a full tank lasts about 33 seconds and none goes while
+		// time is frozen.
+		health.CurrentVal -= 3f * Time.deltaTime;
 		Vector3 movement = new Vector3(Input.acceleration.x, 0, 0);
 		transform.Translate(movement* carSpeed * Time.deltaTime);
 		 Vector3 PlayerPos = transform.position;
@@ -84,8 +85,11 @@ public class CarScript : MonoBehaviour {
 		
 		
 		
-		if(Input.GetKeyDown(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape)){
+			// A crash or the level's end may have frozen time, and the menu's waits need it running.
+			Time.timeScale = 1;
 			Application.LoadLevel("MenuScene");
+		}
 		
 	}
 	
@@ -106,7 +110,7 @@ public class CarScript : MonoBehaviour {
 				HeartScript.heartsState--;
 				// A hit also costs 10 fuel, which may trigger the fuel-out scene.
 				health.CurrentVal  -= 10;
-				transform.rotation = Quaternion.Euler(transform.rotation.x,transform.rotation.y,transform.rotation.z+17);
+				transform.rotation = Quaternion.Euler(transform.eulerAngles.x,transform.eulerAngles.y,transform.eulerAngles.z+17);
 				isScoreStop = true;
 				am.carCrashSound.Play();
 				StartCoroutine(DieAndRespawn(col));
@@ -190,7 +194,7 @@ public class CarScript : MonoBehaviour {
 			}
 			// Respawns at the bottom centre of the road.
 			transform.position = new Vector3(0f,-4.3f,0f);
-			transform.rotation = Quaternion.Euler(transform.rotation.x,transform.rotation.y,transform.rotation.z);
+			transform.rotation = Quaternion.identity;
 		}
 	}
 	

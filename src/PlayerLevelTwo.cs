@@ -48,8 +48,8 @@ public class PlayerLevelTwo : MonoBehaviour {
 			PlayerPrefs.SetInt("CounterLevelTwo",counter);
 			showScoreText.text=counter.ToString();
 		}
-		// Fuel drains 0.05 per frame; at 60 fps a full tank of 100 lasts about 33 seconds.
-		health.CurrentVal-=0.05f;
+		// Fuel drains 3 a second of game time, so a full tank of 100 lasts about 33 seconds.
+		health.CurrentVal-=3f*Time.deltaTime;
 		
 		//Player Code
 		
@@ -85,6 +85,8 @@ public class PlayerLevelTwo : MonoBehaviour {
 		
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
+			// A crash or the level's end may have frozen time, and the menu's waits need it running.
+			Time.timeScale = 1;
 			Application.LoadLevel("MenuScene");
 		}
 
@@ -105,7 +107,7 @@ public class PlayerLevelTwo : MonoBehaviour {
 				HeartScript.heartsState =  HeartScript.heartsState-1;
 				
 				health.CurrentVal-=10f;
-				transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y, transform.rotation.z + 17f);
+				transform.rotation = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y, transform.eulerAngles.z + 17f);
 				isScoreStop = true;
 				am.carCrashSound.Play();
 				StartCoroutine(DieAndRespawn(col));
@@ -186,7 +188,7 @@ public class PlayerLevelTwo : MonoBehaviour {
 			// again.
 			Destroy(colOther.gameObject);
 			transform.position  = new Vector3(0,-3.8f, 0);
-			transform.rotation = Quaternion.Euler(transform.rotation.x, transform.rotation.y, transform.rotation.z);
+			transform.rotation = Quaternion.identity;
 		}
 	}
 	IEnumerator LatTime(string scene)

@@ -95,6 +95,14 @@ namespace UnityEngine
 		public Vector3 localScale = new Vector3(1, 1, 1);
 		public Quaternion localRotation { get => rotation; set => rotation = value; }
 
+		/// <summary>The rotation as degrees about x, y and z, each 0 to 360, in the order Euler takes.</summary>
+		public Vector3 eulerAngles => new Vector3(
+			Degrees(Math.Asin(Math.Clamp(2 * (rotation.w * rotation.x - rotation.y * rotation.z), -1, 1))),
+			Degrees(Math.Atan2(2 * (rotation.w * rotation.y + rotation.x * rotation.z), 1 - 2 * (rotation.x * rotation.x + rotation.y * rotation.y))),
+			Degrees(Math.Atan2(2 * (rotation.w * rotation.z + rotation.x * rotation.y), 1 - 2 * (rotation.x * rotation.x + rotation.z * rotation.z))));
+
+		static float Degrees(double radians) => (float)((radians * 180 / Math.PI + 360) % 360);
+
 		public void Translate(Vector3 translation) => position += rotation * translation;
 		public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 	}

@@ -117,6 +117,10 @@ public class LevelTests : Play
 		Assert.True(Car.enabled);
 		Run("tap 50 700", "frames 1");
 		Assert.False(AudioListener.pause);
+		Hit("bike");
+		Run("frames 2", "key Escape", "frames 1");
+		Assert.Equal("MenuScene", Engine.scene);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Theory, InlineData("LevelOne", "FuelLevel1Scene"), InlineData("LevelTwo", "FuelLevel2Scene")]
