@@ -41,7 +41,7 @@ public class CarScript : MonoBehaviour {
 	{  
 		showScoreText = GameObject.Find ("Text").GetComponent<Text> ();
 		timerText= GameObject.Find("TimerText").GetComponent<Text>();
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	// Update is called once per frame
@@ -68,7 +68,7 @@ public class CarScript : MonoBehaviour {
 		
 		ellapsedTime = Time.time - startTime;
 		// Counts down from 124 seconds. At 30 seconds elapsed it shows 00:01:34.
-		endTime = (125-1) - ellapsedTime;
+		endTime = 124 - ellapsedTime;
 		System.TimeSpan t = System.TimeSpan.FromSeconds( endTime );
 		timerFormatted = string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
 		timerText.text = timerFormatted;

@@ -35,7 +35,7 @@ public class PlayerLevelTwo : MonoBehaviour {
 		am.carBackSound.Play();
 		showScoreText = GameObject.Find("Text").GetComponent<Text>();
 		timerText  =GameObject.Find("TimerText").GetComponent<Text>();
-		Screen.sleepTimeout=-1;  //system does not sleeps
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;  //system does not sleeps
 		startTime = Time.time;
 		
 	}

@@ -76,7 +76,7 @@ public class TouchCamera : MonoBehaviour
 				// The cross product over both lengths gives the sine of the angle between the old
 				// and new finger vectors. It is clamped to -1..1 so Asin stays defined, then
 				// converted to degrees.
-				transform.localRotation *= Quaternion.Euler (new Vector3 (0, 0, Mathf.Asin (Mathf.Clamp ((lastTouchVector.y * newTouchVector.x - lastTouchVector.x * newTouchVector.y) / lastTouchDistance / newTouchDistance, -1f, 1f)) / 0.0174532924f));
+				transform.localRotation *= Quaternion.Euler (new Vector3 (0, 0, Mathf.Asin (Mathf.Clamp ((lastTouchVector.y * newTouchVector.x - lastTouchVector.x * newTouchVector.y) / lastTouchDistance / newTouchDistance, -1f, 1f)) / Mathf.Deg2Rad));
                 // Fingers spreading apart shrink orthographicSize, which zooms in. A zero new
                 // distance would divide by zero.
                 camera.orthographicSize *= lastTouchDistance / newTouchDistance;
