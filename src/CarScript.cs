@@ -120,38 +120,38 @@ public class CarScript : MonoBehaviour {
 				{
 					isScoreStop = true;
 					am.carCrashSound.Play();
-					StartCoroutine(LatTime("CarLevel1Scene"));
+					StartCoroutine(DeathDelayScreen("CarLevel1Scene"));
 				}
 				
 				if (col.gameObject.tag == "bike" )
 				{
 					isScoreStop = true;
 					am.carCrashSound.Play();
-					StartCoroutine(LatTime("BikeScene"));
+					StartCoroutine(DeathDelayScreen("BikeScene"));
 				}
 				if (col.gameObject.tag == "cementtruck" )
 				{
 					isScoreStop = true;
 					am.carCrashSound.Play();
-					StartCoroutine(LatTime("CementTruckDyingScreen"));
+					StartCoroutine(DeathDelayScreen("CementTruckDyingScreen"));
 				}
 				if (col.gameObject.tag == "truck" )
 				{
 					isScoreStop = true;
 					am.carCrashSound.Play();
-					StartCoroutine(LatTime("PlaneTruckDyingScreen"));
+					StartCoroutine(DeathDelayScreen("PlaneTruckDyingScreen"));
 				}
 				if (col.gameObject.tag == "auto" )
 				{
 					isScoreStop = true;
 					am.carCrashSound.Play();
-					StartCoroutine(LatTime("AutoLevel1Scene"));
+					StartCoroutine(DeathDelayScreen("AutoLevel1Scene"));
 				}
 				if (col.gameObject.tag == "ambulance" )
 				{
 					isScoreStop = true;
 					am.carCrashSound.Play();
-					StartCoroutine(LatTime("AmbulaceLevel1Scene"));
+					StartCoroutine(DeathDelayScreen("AmbulaceLevel1Scene"));
 				}
 			}
 		}
@@ -198,12 +198,12 @@ public class CarScript : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator LatTime(string scene){
+	IEnumerator DeathDelayScreen(string scene){
 			yield return new WaitForSeconds (0f);
 			Time.timeScale = 0;
-			StartCoroutine(waitPlayAbout(scene));
+			StartCoroutine(waitDeathScreen(scene));
 	}
-	IEnumerator waitPlayAbout(string scene){
+	IEnumerator waitDeathScreen(string scene){
 		  while(stopDelay > 0)
 			{
 				stopDelay--;

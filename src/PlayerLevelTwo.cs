@@ -13,7 +13,7 @@ public class PlayerLevelTwo : MonoBehaviour {
 	bool isScoreStop=false;
 	private float startTime=0;
 	private float ellapsedTime;
-	private Vector3 position;
+	private Vector3 movement;
 	public float carSpeed = 20.0f;
 	int carlife = 2;
 	private int stopDelay = 100;
@@ -53,8 +53,8 @@ public class PlayerLevelTwo : MonoBehaviour {
 		
 		//Player Code
 		
-		position=new Vector3(Input.acceleration.x,0,0);
-		transform.Translate(position*carSpeed*Time.deltaTime);
+		movement=new Vector3(Input.acceleration.x,0,0);
+		transform.Translate(movement*carSpeed*Time.deltaTime);
 		Vector3 pos = transform.position;
 		// Keeps the car on the road; tilt input can push it past the edges otherwise.
 		pos.x = Mathf.Clamp(pos.x, -0.9f, 0.9f);
@@ -74,9 +74,9 @@ public class PlayerLevelTwo : MonoBehaviour {
 		timerFormatted = string.Format("{0:D2}:{1:D2}:{2:D2}", t.Hours, t.Minutes, t.Seconds);
 		timerText.text = timerFormatted;
 
-		int test = (int)endTime;
+		int end = (int)endTime;
 		// isScoreStop, set here, keeps the level's end from starting again before the scene loads.
-		if(test <= 0 && !isScoreStop)
+		if(end <= 0 && !isScoreStop)
 		{
 			isScoreStop = true;
 			am.carCrashSound.Play();
@@ -118,37 +118,37 @@ public class PlayerLevelTwo : MonoBehaviour {
 				{
 					isScoreStop = true;
 					am.carCrashSound.Play();
-					StartCoroutine( LatTime("CarLevel2Scene"));
+					StartCoroutine( DeathDelayScreen("CarLevel2Scene"));
 				}
 				if(col.gameObject.tag == "bike"){
 					
 					isScoreStop = true;
 				am.carCrashSound.Play();
-				StartCoroutine( LatTime("BikeSceneLevelTwo"));
+				StartCoroutine( DeathDelayScreen("BikeSceneLevelTwo"));
 				}
 				if(col.gameObject.tag == "cementtruck"){
 					
 					isScoreStop = true;
 					am.carCrashSound.Play();
-					StartCoroutine( LatTime("CementTruckDyingScreenLevelTwo"));
+					StartCoroutine( DeathDelayScreen("CementTruckDyingScreenLevelTwo"));
 				}
 				if(col.gameObject.tag == "truck"){
 					
 					isScoreStop = true;
 					am.carCrashSound.Play();
-					StartCoroutine( LatTime("PlaneTruckDyingScreenLevelTwo"));
+					StartCoroutine( DeathDelayScreen("PlaneTruckDyingScreenLevelTwo"));
 					
 				}
 				if(col.gameObject.tag == "auto"){
 					
 					isScoreStop = true;
 					am.carCrashSound.Play();
-					StartCoroutine( LatTime("AutoLevel2Scene"));
+					StartCoroutine( DeathDelayScreen("AutoLevel2Scene"));
 				}
 				if(col.gameObject.tag == "ambulance"){
 					isScoreStop = true;
 					am.carCrashSound.Play();
-					StartCoroutine( LatTime("AmbulanceLevel2Scene"));
+					StartCoroutine( DeathDelayScreen("AmbulanceLevel2Scene"));
 				}
 			}
 		}
@@ -191,13 +191,13 @@ public class PlayerLevelTwo : MonoBehaviour {
 			transform.rotation = Quaternion.identity;
 		}
 	}
-	IEnumerator LatTime(string scene)
+	IEnumerator DeathDelayScreen(string scene)
 	{
 		yield return new WaitForSeconds(0);
 		Time.timeScale = 0;
-		StartCoroutine(waitPlayAbout(scene));
+		StartCoroutine(waitDeathScreen(scene));
 	}
-	IEnumerator waitPlayAbout(string scene)
+	IEnumerator waitDeathScreen(string scene)
 	{
 		while(stopDelay >0)
 		{
