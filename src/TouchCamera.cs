@@ -80,7 +80,7 @@ public class TouchCamera : MonoBehaviour
                 // Fingers spreading apart shrink orthographicSize, which zooms in. A zero new
                 // distance would divide by zero.
                 camera.orthographicSize *= lastTouchDistance / newTouchDistance;
-                transform.position -= transform.TransformDirection((Vector3)((newTouchPositions[0] + newTouchPositions[1] - screenSize) * camera.orthographicSize / screenSize.y));
+                transform.position -= transform.TransformDirection((newTouchPositions[0] + newTouchPositions[1] - screenSize) * camera.orthographicSize / screenSize.y);
 
                 touchPositions[0] = newTouchPositions[0];
                 touchPositions[1] = newTouchPositions[1];
