@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class LevelsScripts : MonoBehaviour
 { 
 	public AudioSource sound;
-	private int score;
+	private int level;
 	private Button levelTwo;
 
 	// Use this for initialization
@@ -13,11 +13,11 @@ public class LevelsScripts : MonoBehaviour
 	{ 
 		// Matches the aspect forced on the other screens.
 		Camera.main.aspect = 0.625f;
-		score = PlayerPrefs.GetInt ("Level");
+		level = PlayerPrefs.GetInt ("Level");
 		levelTwo = GameObject.Find ("LevelTwo").GetComponent<Button> ();
 		// Level two unlocks only when "Level" is exactly 1. CarScript sets that on finishing level
 		// one.
-		if (score == 1) {
+		if (level == 1) {
 			levelTwo.interactable = true;
 			// Scaling to zero hides the lock icon without disabling its object.
 			GameObject.Find ("Lock").transform.localScale = new Vector3 (0, 0, 0);
@@ -30,9 +30,9 @@ public class LevelsScripts : MonoBehaviour
 	
 	public void LoadLevelSecond ()
 	{   
-		score = PlayerPrefs.GetInt ("Level");
+		level = PlayerPrefs.GetInt ("Level");
 		// The same check runs again here, so a click cannot load a locked level.
-		if (score == 1) {
+		if (level == 1) {
 			sound.Play ();
 			if (sound.isPlaying == true) {
 				StartCoroutine (waitLevelTwo ());
