@@ -36,14 +36,14 @@ public class MenuSelect : MonoBehaviour {
 		sound.Play();
 		if(sound.isPlaying == true)
 		{
-		   StartCoroutine(wait());
+		   StartCoroutine(waitShare());
 		}
 	}
 	
 	/// <summary>
 	/// Opens the Android share sheet with a plain-text message, using the current Unity activity.
 	/// </summary>
-	void data() {
+	void openShareSheet() {
              AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
 	         AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
             intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
@@ -55,10 +55,10 @@ public class MenuSelect : MonoBehaviour {
             AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
             currentActivity.Call("startActivity", intentObject);
      }
-	 IEnumerator wait(){
+	 IEnumerator waitShare(){
 		yield return new WaitForSeconds(0.3f);
 		sound.Pause();
-		data ();
+		openShareSheet ();
         
 	  	
 	}
